@@ -31,6 +31,7 @@ public static class Host
 		Scenes.Register();
 		Application.platform = RuntimePlatform.Android;
 		Engine.PrefsPath = prefsPath;
+		Engine.QuitRequested = false;
 		Engine.LoadScene(0);
 	}
 

@@ -223,11 +223,12 @@ public static class Scenes
 
 	static GameObject Hitbox(GameObject hero, string name, string tag, bool clearsEffect)
 	{
-		var hit = Obj(name, hero, false, 1.2f, 0);
+		// Hitboxes sit high in front of the hero, enemy attacks low: they reach the other's body, not each other.
+		var hit = Obj(name, hero, false, 1.2f, 0.3f);
 		hit.tag = tag;
 		hit.AddComponent<SpriteRenderer>();
 		hit.AddComponent<Animator>();
-		Box<BoxCollider2D>(hit, 1.2f, 1, true);
+		Box<BoxCollider2D>(hit, 1.2f, 0.6f, true);
 		var skill = hit.AddComponent<ControllSkillPlayer>();
 		skill.Effects = Obj("Effects", hit);
 		skill.Effects.AddComponent<ParticleSystem>();
@@ -274,11 +275,11 @@ public static class Scenes
 		bar.HpXanh = enemy.Hp = Img(Obj("HpXanh", enemy.CanvasHp), "enemy hp green");
 		bar.hp = new[] { enemy.Hp.sprite, S("enemy hp yellow"), S("enemy hp red") };
 		// Non-ninja enemies face left at rotation 0, the ninja at 190: the attack sits on the hero's side.
-		enemy.AttackChil = Obj("AttackChil", go, false, attackTag == null ? 1 : -1.2f, 0);
+		enemy.AttackChil = attackTag == null ? Obj("AttackChil", go, false, 1, 0) : Obj("AttackChil", go, false, -1.2f, -0.6f);
 		if (attackTag != null)
 		{
 			enemy.AttackChil.tag = attackTag;
-			Box<BoxCollider2D>(enemy.AttackChil, 1.6f, 1, true);
+			Box<BoxCollider2D>(enemy.AttackChil, 1.6f, 0.6f, true);
 		}
 		enemy.vtCoin = coin;
 		enemy.vtHp = hpItem;
@@ -291,9 +292,9 @@ public static class Scenes
 		var boss = go.AddComponent<ControllBoss>();
 		boss.SpeedMoveDich = 2;
 		// Boss Level10 faces the other way and attacks from afar (within 6 units).
-		boss.AttackChil = level == 10 ? Obj("AttackChil", go, false, 4.5f, 0) : Obj("AttackChil", go, false, -2, 0);
+		boss.AttackChil = Obj("AttackChil", go, false, level == 10 ? 4.5f : -2, -0.6f);
 		boss.AttackChil.tag = "DanChoiSkill";
-		Box<BoxCollider2D>(boss.AttackChil, level == 10 ? 9 : 3, 1.5f, true);
+		Box<BoxCollider2D>(boss.AttackChil, level == 10 ? 9 : 3, 0.6f, true);
 		boss.vonglua = Obj("vonglua", go);
 		boss.vonglua.AddComponent<ParticleSystem>();
 		if (level == 3)
