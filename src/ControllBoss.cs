@@ -728,7 +728,7 @@ public class ControllBoss : MonoBehaviour {
 	}
 	/// <summary>
 	/// OnDisable also runs when the object is destroyed, so every deactivation or Destroy counts
-	/// toward NumberDeadly. Boss Level30 leaves CheckLevelBoss unchanged.
+	/// toward NumberDeadly. Each boss sets CheckLevelBoss to its level.
 	/// </summary>
 	void OnDisable(){
 		if (gameObject.tag == "Boss Level3") {
@@ -739,6 +739,8 @@ public class ControllBoss : MonoBehaviour {
 			Player.playController.CheckLevelBoss = 10;
 		} else if (gameObject.tag == "Boss Level15") {
 			Player.playController.CheckLevelBoss = 15;
+		} else if (gameObject.tag == "Boss Level30") {
+			Player.playController.CheckLevelBoss = 30;
 		}
 		ManagerAll.NumberDeadly++;
 	}

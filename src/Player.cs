@@ -303,7 +303,7 @@ public class Player : MonoBehaviour {
 				}
 				GameWin.SetActive(true);
 			} 
-			else if(ManagerAll.clicklevel==22 &&CheckLevel==23)
+			else if((ManagerAll.clicklevel==22||ManagerAll.clicklevel==23) &&CheckLevel==23)
 			{
 				SoundGame.soundGame.PlaySoundGameWin();
 				if (ManagerAll.manager.CheckGameSetting==false) {

@@ -231,16 +231,16 @@ public class SpawmDich : MonoBehaviour
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			}
 			i++;
-			//le vel 22
-		} else if (ManagerAll.clicklevel == 22 && i < 21) {
+			//le vel 21
+		} else if (ManagerAll.clicklevel == 21 && i < 21) {
 			if (a == 0) {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			} else if (a == 1) {
 				Instantiate (Enimy [1], gameObject.transform.position, Quaternion.identity);
 			}
 			i++;
-			//le vel 23
-		} else if (ManagerAll.clicklevel == 23 && i < 23) {
+			//le vel 22, 23
+		} else if ((ManagerAll.clicklevel == 22 || ManagerAll.clicklevel == 23) && i < 23) {
 			if (a == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (a == 1) {
