@@ -88,7 +88,7 @@ public static class Scenes
 		player.myaimation = hero.AddComponent<SkeletonAnimation>();
 		player.myaimation.AnimationName = "dungim";
 		hero.AddComponent<Rigidbody2D>();
-		Box<CircleCollider2D>(hero, 0.5f, 0, false).offset = new Vector2(0, -0.5f);
+		Box<CircleCollider2D>(hero, 0.3f, 0, false).offset = new Vector2(0, -0.7f);
 		Box<BoxCollider2D>(hero, 1, 2, false);
 		player.cm = cam;
 		player.speed = 5;
@@ -223,8 +223,9 @@ public static class Scenes
 
 	static GameObject Hitbox(GameObject hero, string name, string tag, bool clearsEffect)
 	{
-		// Hitboxes sit high in front of the hero, enemy attacks low: they reach the other's body, not each other.
-		var hit = Obj(name, hero, false, 1.2f, 0.3f);
+		// Hitboxes sit high in front of the hero, enemy attacks low: they reach the other's body, not each
+		// other. The guard sits in the middle, where the ninja's projectiles fly.
+		var hit = Obj(name, hero, false, 1.2f, tag == "PhongThu" ? 0.05f : 0.65f);
 		hit.tag = tag;
 		hit.AddComponent<SpriteRenderer>();
 		hit.AddComponent<Animator>();
