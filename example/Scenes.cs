@@ -97,7 +97,7 @@ public static class Scenes
 		player.whatIsground = 1 << GroundLayer;
 		player.ChildrenObj = Obj("ChildrenObj", hero);
 		player.damge = new[] { ("HitDam", "Dam"), ("HitDaThap", "Da Thap"), ("HitDaCao", "Da Cao"), ("HitPhongThu", "PhongThu") }
-			.Select((h, i) => Hitbox(hero, h.Item1, h.Item2, i == 0)).ToArray();
+			.Select(h => Hitbox(hero, h.Item1, h.Item2)).ToArray();
 		player.PraticDiePlayer = Obj("PraticDiePlayer", player.ChildrenObj, false);
 		player.PraticDiePlayer.AddComponent<ParticleSystem>();
 		player.PraticDiePlayer.AddComponent<CFX_ShurikenThreadFix>();
@@ -221,7 +221,7 @@ public static class Scenes
 		spawn.Boss = manager.Boss = new[] { 3, 5, 10, 15, 30 }.Select(Boss).ToArray();
 	}
 
-	static GameObject Hitbox(GameObject hero, string name, string tag, bool clearsEffect)
+	static GameObject Hitbox(GameObject hero, string name, string tag)
 	{
 		// Hitboxes sit high in front of the hero, enemy attacks low: they reach the other's body, not each
 		// other. The guard sits in the middle, where the ninja's projectiles fly.
@@ -233,7 +233,6 @@ public static class Scenes
 		var skill = hit.AddComponent<ControllSkillPlayer>();
 		skill.Effects = Obj("Effects", hit);
 		skill.Effects.AddComponent<ParticleSystem>();
-		if (clearsEffect) skill.Effects.AddComponent<CFX_AutoDestructShuriken>().OnlyDeactivate = true;
 		return hit;
 	}
 

@@ -209,6 +209,7 @@ public class JobTests
 		Wait(0.1f);
 		Assert.Equal(0, Hp);
 		Assert.True(Shown("PraticDiePlayer"));
+		Assert.True(Obj("PraticDiePlayer").GetComponent<ParticleSystem>().enableEmission);
 		Enemy(0, 2);
 		Wait(0.1f);
 		Assert.Equal("die", Hero.myaimation.AnimationName);
