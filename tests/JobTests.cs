@@ -13,6 +13,13 @@ public class JobTests
 	{
 		Start(0);
 		var slide = Obj("MotaGame").GetComponent<SpriteRenderer>();
+		Wait(2.9f);
+		Assert.Equal("slide 1", slide.sprite.name);
+		Assert.True(slide.color.a < 0.2f && Obj("MotaGame").transform.localScale.x > 2.1f);
+		Wait(0.2f);
+		Assert.Equal("slide 2", slide.sprite.name);
+		Start(0);
+		slide = Obj("MotaGame").GetComponent<SpriteRenderer>();
 		Run("tap");
 		Assert.Equal("slide 2", slide.sprite.name);
 		Run("tap");
@@ -258,6 +265,9 @@ public class JobTests
 	[Fact]
 	public void Pause_stops_time_and_continues()
 	{
+		Start();
+		Run("Manager.PauseGameShow");
+		Assert.False(Shown("Panel Pause"));
 		Level(1);
 		Run("Manager.PauseGameShow");
 		Wait(0.04f);
@@ -334,6 +344,11 @@ public class JobTests
 		Assert.Equal(0, M.sound.fillAmount);
 		Assert.True(SoundMain.soundMain.audioMain.mute);
 		Run("Manager.MusicExit");
+		Assert.Equal("click button", Clip);
+		Run("Manager.MenuShop");
+		Run("Manager.ItemHp");
+		Assert.Equal("click button", Clip);
+		Run("Manager.ShopBack");
 		Assert.False(Shown("Setting"));
 		var effects = SoundGame.soundGame;
 		Run("Manager.MenuPlay");
@@ -343,6 +358,8 @@ public class JobTests
 		Assert.Single(Live("SoundGame"));
 		Assert.Single(Live("SoundMain"));
 		Assert.True(SoundMain.soundMain.audioMain.mute);
+		var phi = Spawn(Obj("Ninja").GetComponent<ControllerDich>().AttackChil.GetComponent<DamgeNinja>().Damge[0], 5);
+		Assert.True(phi.GetComponent<AudioSource>().mute);
 	}
 
 	[Fact]

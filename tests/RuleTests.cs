@@ -47,6 +47,14 @@ public class RuleTests
 	}
 
 	[Fact]
+	public void Back_on_the_intro_quits()
+	{
+		Start(0);
+		Run("back");
+		Assert.True(Engine.QuitRequested);
+	}
+
+	[Fact]
 	public void Locked_level_click_does_nothing()
 	{
 		Start();
