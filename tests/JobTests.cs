@@ -132,7 +132,7 @@ public class JobTests
 	public void Enemy_waves_come_every_four_seconds_and_the_boss_after_fifteen()
 	{
 		Level(3, "Level=3\n");
-		Assert.Single(Engine.Objects.Where(g => g.GetComponent<ControllerDich>() != null && g.activeSelf));
+		Assert.Single(Engine.Objects, g => g.GetComponent<ControllerDich>() != null && g.activeSelf);
 		Wait(8.1f);
 		var enemies = Engine.Objects.Where(g => g.GetComponent<ControllerDich>() != null && g.activeSelf).ToArray();
 		Assert.Equal(3, enemies.Length);
