@@ -8,17 +8,21 @@ public class LevelTests
 {
 	static int Enemies() => Engine.Objects.Count(g => g.GetComponent<ControllerDich>() != null && g.activeSelf);
 
+	/// <summary>The kill count reaches n: does the next frame show the win?</summary>
+	static bool WinsAt(int kills)
+	{
+		Hero.CheckLevel = kills;
+		Wait(0.04f);
+		return Shown("GameWin");
+	}
+
 	[Fact]
 	public void Win_needs_the_kill_target_and_on_boss_levels_the_boss()
 	{
 		Level(1);
-		Hero.CheckLevel = 4;
-		Wait(0.04f);
-		Assert.False(Shown("GameWin"));
+		Assert.False(WinsAt(4));
 		Level(3, "Level=3\n");
-		Hero.CheckLevel = 8;
-		Wait(0.04f);
-		Assert.False(Shown("GameWin"));
+		Assert.False(WinsAt(8));
 		Hero.CheckLevelBoss = 3;
 		Wait(0.04f);
 		Assert.True(Shown("GameWin"));
@@ -29,9 +33,7 @@ public class LevelTests
 	public void Replaying_an_earlier_level_unlocks_nothing()
 	{
 		Level(1, "Level=5\n");
-		Hero.CheckLevel = 5;
-		Wait(0.04f);
-		Assert.True(Shown("GameWin"));
+		Assert.True(WinsAt(5));
 		Assert.Equal(5, ManagerAll.NumberLevel);
 	}
 
@@ -55,9 +57,7 @@ public class LevelTests
 		SpawmDich.i = 21;
 		Wait(4);
 		Assert.Equal(22, SpawmDich.i);
-		Hero.CheckLevel = 23;
-		Wait(0.04f);
-		Assert.True(Shown("GameWin"));
+		Assert.True(WinsAt(23));
 		Assert.Equal(23, ManagerAll.NumberLevel);
 	}
 
@@ -65,9 +65,7 @@ public class LevelTests
 	public void Level_23_is_won_at_23_kills()
 	{
 		Level(23, "Level=23\n");
-		Hero.CheckLevel = 23;
-		Wait(0.04f);
-		Assert.True(Shown("GameWin"));
+		Assert.True(WinsAt(23));
 		Assert.Equal(24, ManagerAll.NumberLevel);
 	}
 
@@ -81,9 +79,7 @@ public class LevelTests
 		Wait(2);
 		Assert.True(boss == null);
 		Assert.Equal(30, Hero.CheckLevelBoss);
-		Hero.CheckLevel = 30;
-		Wait(0.04f);
-		Assert.True(Shown("GameWin"));
+		Assert.True(WinsAt(30));
 		Assert.Equal(30, ManagerAll.NumberLevel);
 	}
 }

@@ -5,28 +5,27 @@ using static Play;
 /// <summary>The rules, branches and refusals that the jobs rest on.</summary>
 public class RuleTests
 {
+	static void Buy(string save, string item)
+	{
+		Start(1, save);
+		Run("Manager.MenuShop");
+		Run("Manager." + item);
+		Run("Manager.ShopBuyItem");
+	}
+
 	[Fact]
 	public void Shop_refuses_with_too_few_coins_full_potions_or_defense_at_270()
 	{
-		Start(1, "Coin=40\n");
-		Run("Manager.MenuShop");
-		Run("Manager.ItemHp");
-		Run("Manager.ShopBuyItem");
+		Buy("Coin=40\n", "ItemHp");
 		Assert.Equal("FAIL", Text("chuatextfail"));
 		Assert.Equal(40, ManagerAll.NumberCoin);
 
-		Start(1, "Coin=1000\n");
-		Run("Manager.MenuShop");
-		Run("Manager.ItemHp");
-		Run("Manager.ShopBuyItem");
+		Buy("Coin=1000\n", "ItemHp");
 		Assert.Equal("FULL HP", Text("chuatextfail"));
 		Assert.Equal(1000, ManagerAll.NumberCoin);
 		Assert.Equal(5, ManagerAll.NumberHp);
 
-		Start(1, "Coin=5000\nDefense=270\n");
-		Run("Manager.MenuShop");
-		Run("Manager.ItemDefense");
-		Run("Manager.ShopBuyItem");
+		Buy("Coin=5000\nDefense=270\n", "ItemDefense");
 		Assert.Equal("FAIL", Text("chuatextfail"));
 		Assert.Equal(270, ManagerAll.NumberDefense);
 		Assert.Equal(5000, ManagerAll.NumberCoin);
@@ -35,10 +34,7 @@ public class RuleTests
 	[Fact]
 	public void Shop_potion_fills_the_next_icon_for_50_coins()
 	{
-		Start(1, "Coin=100\nItemHp=3\n");
-		Run("Manager.MenuShop");
-		Run("Manager.ItemHp");
-		Run("Manager.ShopBuyItem");
+		Buy("Coin=100\nItemHp=3\n", "ItemHp");
 		Assert.Equal("SUCCESSFUL", Text("chuatextfail"));
 		Assert.Equal(4, ManagerAll.NumberHp);
 		Assert.Equal(50, ManagerAll.NumberCoin);
