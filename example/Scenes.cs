@@ -288,7 +288,8 @@ public static class Scenes
 
 	static GameObject Boss(int level)
 	{
-		var go = Body("Boss Level" + level, 2, 3);
+		// Boss Level15 stops 3.5 units away: its wider body is still within the hero's reach.
+		var go = Body("Boss Level" + level, level == 15 ? 3.6f : 2, 3);
 		var boss = go.AddComponent<ControllBoss>();
 		boss.SpeedMoveDich = 2;
 		// Boss Level10 faces the other way and attacks from afar (within 6 units).
