@@ -74,7 +74,8 @@ public class ButtonEvent : MonoBehaviour
 
     public void TurnOffMove()
     {
-        if (Time.timeScale == 1 && hpplayer.fillAmount > 0)
+        // A release counts even while paused, so no move stays held after play resumes.
+        if (hpplayer.fillAmount > 0)
         {
             MovePlayerright = false;
             MovePlayerleft = false;
@@ -102,12 +103,13 @@ public class ButtonEvent : MonoBehaviour
 
     public void turnUp()
     {
-        if (Time.timeScale == 1 && hpplayer.fillAmount > 0 && j == 0)
+        // Like TurnOffMove, a release counts while paused or during an attack or block lock.
+        if (hpplayer.fillAmount > 0)
         {
             MovePlayerUp = false;
             // CheckMove stays true while a side button is still held, since MoveLeft and MoveRight
-            // set checkNhay.
-            if (!Player.playController.checkNhay)
+            // set checkNhay, and while a lock's move plays.
+            if (!Player.playController.checkNhay && j == 0)
             {
                 CheckMove = false;
             }

@@ -698,11 +698,9 @@ public class ControllBoss : MonoBehaviour {
 				StartCoroutine (DanchoiBiDanh ());
 				HpBoss.Hp.HpDich.fillAmount -= 0.02f+ManagerAll.manager.tangAttackboss;
 
-				// The knockback threshold here uses 0.03 while the damage is 0.02. Any fill up to
-				// 0.03 plus tangAttackboss after the hit triggers knockback.
-				if (HpBoss.Hp.HpDich.fillAmount <= 0.03f+ManagerAll.manager.tangAttackboss && checkRotation == false||checkRotation == false && dacao ==3) {
+				if (HpBoss.Hp.HpDich.fillAmount <= 0.02f+ManagerAll.manager.tangAttackboss && checkRotation == false||checkRotation == false && dacao ==3) {
 					rigi.velocity = new Vector2 (-4f, rigi.velocity.y+2f);
-				} else if (HpBoss.Hp.HpDich.fillAmount <= 0.03f+ManagerAll.manager.tangAttackboss && checkRotation||checkRotation && dacao ==3) {
+				} else if (HpBoss.Hp.HpDich.fillAmount <= 0.02f+ManagerAll.manager.tangAttackboss && checkRotation||checkRotation && dacao ==3) {
 					rigi.velocity = new Vector2 (4f, rigi.velocity.y +2f);
 				}
 		

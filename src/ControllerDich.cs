@@ -759,7 +759,7 @@ public class ControllerDich : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
-        Invoke("SpawmVT", 0f);
+        SpawmVT();
         ManagerAll.NumberDeadly += 1;
         Player.playController.CheckLevel += 1;
     }

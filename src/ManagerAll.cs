@@ -66,12 +66,14 @@ public class ManagerAll : MonoBehaviour
     public Image sound, soundMain;
     /// <summary>
     /// True while the player has muted the background music in settings. The win and game-over
-    /// handlers only turn the music back on when this is false.
+    /// handlers only turn the music back on when this is false. Awake takes it from the static
+    /// music flag, so a mute outlasts a scene reload.
     /// </summary>
     public bool CheckGameSetting = false;
     private void Awake()
     {
         manager = this;
+        CheckGameSetting = !SoundMain.checkSoundMain;
         // The enemy spawner stays off until Update sees time running (timeScale 1), so nothing
         // spawns behind the opening menu.
         SpawmEnimy.SetActive(false);
@@ -658,7 +660,7 @@ public class ManagerAll : MonoBehaviour
                 Textfail.color = Color.yellow;
                 Textfail.text = "SUCCESSFUL";
             }
-            else if (NumberCoin >= 1000 && CheckItem == 3)
+            else if (NumberCoin >= 1000 && CheckItem == 3 && NumberAttack < 240)
             {
                 NumberCoin = NumberCoin - 1000;
                 NumberAttack += 120 ;
@@ -1244,6 +1246,11 @@ public class ManagerAll : MonoBehaviour
     public void CongHp(int i)
     {
         i = addhp;
+        // The count rises with the icon, so Update keeps showing it.
+        if (i != 0 && NumberHp >= 0 && NumberHp < 5)
+        {
+            NumberHp++;
+        }
         if (AnHp[0].activeSelf ==false && AnHp[1].activeSelf==true && i != 0)
         {
             AnHp[0].SetActive(true);

@@ -474,16 +474,6 @@ public class Player : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D coll)
 	{
 		
-		// Death is checked before this hit's damage is applied, so the hit that empties the bar
-		// triggers death only on the next trigger contact.
-		if (HpPlayer.fillAmount<=0.00001)
-		{
-			
-			StartCoroutine(StopTime());
-			myaimation.loop = false;
-			checkNhay=true;
-			myaimation.AnimationName="die";
-		}
 		// With NumberDefense == 270 each hit costs 0.005 less of the bar. A DogAttack then takes
 		// 0.01 instead of 0.015, i.e. 100 hits from full instead of 67.
 		switch (coll.tag) {
@@ -503,5 +493,14 @@ public class Player : MonoBehaviour {
 			if(ManagerAll.NumberDefense==270){HpPlayer.fillAmount-=(SkillNinja.skill.damskill-0.005f);}
 			else{HpPlayer.fillAmount-=(SkillNinja.skill.damskill);} break;		
 		}	
+		// Death is checked after this hit's damage, so the hit that empties the bar starts it.
+		if (HpPlayer.fillAmount<=0.00001)
+		{
+			
+			StartCoroutine(StopTime());
+			myaimation.loop = false;
+			checkNhay=true;
+			myaimation.AnimationName="die";
+		}
 	}
 }

@@ -121,7 +121,10 @@ public class JobTests
 		Assert.True(Shown("HitDam"));
 		Assert.Equal("dam", Clip);
 		Wait(0.5f);
+		Run("Controls.MoveUp");
 		Run("Controls.PhongThu");
+		Run("Controls.turnUp");
+		Assert.False(ButtonEvent.btn.MovePlayerUp);
 		Wait(0.1f);
 		Assert.True(Hero.checkPhongThu && Shown("HitPhongThu"));
 		Wait(0.5f);
@@ -210,16 +213,16 @@ public class JobTests
 	[Fact]
 	public void Hero_dies_at_an_empty_bar_and_the_game_over_follows()
 	{
-		Level(1);
-		Hp = 0.01f;
-		Enemy(0, -2);
+		// A ninja's projectile reaches one of the hero's colliders, so its hit is the last contact.
+		Level(13, "Level=13\n");
+		Hp = 0.02f;
+		Enemy(4, -6).GetComponent<ControllerDich>().rd = 1;
+		for (int i = 0; i < 200 && Hp > 0; i++) Wait(0.02f);
+		Assert.Equal("die", Hero.myaimation.AnimationName);
 		Wait(0.1f);
 		Assert.Equal(0, Hp);
 		Assert.True(Shown("PraticDiePlayer"));
 		Assert.True(Obj("PraticDiePlayer").GetComponent<ParticleSystem>().enableEmission);
-		Enemy(0, 2);
-		Wait(0.1f);
-		Assert.Equal("die", Hero.myaimation.AnimationName);
 		Assert.False(Shown("Panel GameOver"));
 		Wait(1);
 		Assert.True(Shown("Panel GameOver"));
@@ -310,7 +313,9 @@ public class JobTests
 		Assert.False(Shown("AnHp 5"));
 		Assert.Equal("an hp", Clip);
 		Run("Manager.CongHp 1");
+		Wait(0.04f);
 		Assert.True(Shown("AnHp 5"));
+		Assert.Equal(5, ManagerAll.NumberHp);
 	}
 
 	[Fact]
@@ -360,6 +365,10 @@ public class JobTests
 		Assert.True(SoundMain.soundMain.audioMain.mute);
 		var phi = Spawn(Obj("Ninja").GetComponent<ControllerDich>().AttackChil.GetComponent<DamgeNinja>().Damge[0], 5);
 		Assert.True(phi.GetComponent<AudioSource>().mute);
+		Hero.CheckLevel = 5;
+		Wait(0.04f);
+		Run("Manager.WinContinue");
+		Assert.False(SoundMain.checkSoundMain);
 	}
 
 	[Fact]

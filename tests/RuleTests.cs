@@ -14,7 +14,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void Shop_refuses_with_too_few_coins_full_potions_or_defense_at_270()
+	public void Shop_refuses_with_too_few_coins_full_potions_or_attack_and_defense_at_their_max()
 	{
 		Buy("Coin=40\n", "ItemHp");
 		Assert.Equal("FAIL", Text("chuatextfail"));
@@ -28,6 +28,11 @@ public class RuleTests
 		Buy("Coin=5000\nDefense=270\n", "ItemDefense");
 		Assert.Equal("FAIL", Text("chuatextfail"));
 		Assert.Equal(270, ManagerAll.NumberDefense);
+		Assert.Equal(5000, ManagerAll.NumberCoin);
+
+		Buy("Coin=5000\nAttack=240\n", "ItemStrength");
+		Assert.Equal("FAIL", Text("chuatextfail"));
+		Assert.Equal(240, ManagerAll.NumberAttack);
 		Assert.Equal(5000, ManagerAll.NumberCoin);
 	}
 
@@ -63,7 +68,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void Input_is_ignored_while_paused_or_with_an_empty_bar()
+	public void Presses_are_ignored_but_releases_count_while_paused_and_no_input_with_an_empty_bar()
 	{
 		Level(1);
 		Run("Manager.PauseGameShow");
@@ -72,6 +77,13 @@ public class RuleTests
 		Run("Controls.da");
 		Assert.False(ButtonEvent.btn.MovePlayerright);
 		Assert.Equal("dungim", Hero.myaimation.AnimationName);
+		Run("Manager.PauseGameContinue");
+		Wait(0.04f);
+		Run("Controls.MoveRight");
+		Run("Manager.PauseGameShow");
+		Wait(0.04f);
+		Run("Controls.TurnOffMove");
+		Assert.False(ButtonEvent.btn.MovePlayerright);
 		Run("Manager.PauseGameContinue");
 		Wait(0.04f);
 		Hp = 0;
