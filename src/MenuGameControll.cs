@@ -19,7 +19,7 @@ public class MenuGameControll : MonoBehaviour {
 			}	
 			else if(checkMenu)
 			{
-				SpawmDich.i=0;
+				SpawmDich.spawnCount=0;
 				SpawmDich.c=0;
 				SpawmDich.b=0;
 				SpawmDich.a=0;

@@ -7,9 +7,10 @@ public class SpawmDich : MonoBehaviour
 {
 	public GameObject[] Enimy;
 	/// <summary>
-	/// Static and shared by every spawner; i counts spawns this level and is reset to 0 by WinGame.
+	/// Static and shared by every spawner; spawnCount counts spawns this level and is reset to 0
+	/// by WinGame.
 	/// </summary>
-	public static int i, number, a, b, c;
+	public static int spawnCount, number, a, b, c;
 	public GameObject[] Boss;
 	void OnEnable ()
 	{
@@ -34,34 +35,34 @@ public class SpawmDich : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Runs every 4 s; each level branch spawns one enemy until i reaches that level's cap, then
-	/// nothing more spawns.
+	/// Runs every 4 s; each level branch spawns one enemy until spawnCount reaches that level's
+	/// cap, then nothing more spawns.
 	/// </summary>
 	void SpawmEnimy ()
 	{
 		// Enimy needs at least 5 prefabs since later levels use index 4.
-		if (ManagerAll.clicklevel == 1 && i < 5) {
+		if (ManagerAll.clicklevel == 1 && spawnCount < 5) {
 			Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
-			i++;
+			spawnCount++;
 			//level2
-		} else if (ManagerAll.clicklevel == 2 && i < 5) {
+		} else if (ManagerAll.clicklevel == 2 && spawnCount < 5) {
 			if (a == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else {
 				Instantiate (Enimy [1], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//level3
-		} else if (ManagerAll.clicklevel == 3 && i < 8) {
+		} else if (ManagerAll.clicklevel == 3 && spawnCount < 8) {
 
 			if (a == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else {
 				Instantiate (Enimy [1], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//level4
-		} else if (ManagerAll.clicklevel == 4 && i < 8) {
+		} else if (ManagerAll.clicklevel == 4 && spawnCount < 8) {
 			if (b == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -70,9 +71,9 @@ public class SpawmDich : MonoBehaviour
 				// b is 0 to 2, so this branch takes b == 2 and index 2 is skipped on this level.
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//level 5
-		} else if (ManagerAll.clicklevel == 5 && i < 9) {
+		} else if (ManagerAll.clicklevel == 5 && spawnCount < 9) {
 			if (b == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -80,9 +81,9 @@ public class SpawmDich : MonoBehaviour
 			} else {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//level 6
-		} else if (ManagerAll.clicklevel == 6 && i < 10) {
+		} else if (ManagerAll.clicklevel == 6 && spawnCount < 10) {
 			if (c == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (c == 1) {
@@ -92,9 +93,9 @@ public class SpawmDich : MonoBehaviour
 			} else {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			// le vel 7
-		} else if (ManagerAll.clicklevel == 7 && i < 12) {
+		} else if (ManagerAll.clicklevel == 7 && spawnCount < 12) {
 			if (b == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -102,9 +103,9 @@ public class SpawmDich : MonoBehaviour
 			} else {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 8
-		} else if (ManagerAll.clicklevel == 8 && i < 15) {
+		} else if (ManagerAll.clicklevel == 8 && spawnCount < 15) {
 			if (c == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (c == 1) {
@@ -114,9 +115,9 @@ public class SpawmDich : MonoBehaviour
 			} else {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 9
-		} else if (ManagerAll.clicklevel == 9 && i < 17) {
+		} else if (ManagerAll.clicklevel == 9 && spawnCount < 17) {
 			if (b == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -124,9 +125,9 @@ public class SpawmDich : MonoBehaviour
 			} else {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 10
-		} else if (ManagerAll.clicklevel == 10 && i < 14) {
+		} else if (ManagerAll.clicklevel == 10 && spawnCount < 14) {
 			if (c == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (c == 1) {
@@ -136,9 +137,9 @@ public class SpawmDich : MonoBehaviour
 			} else {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 11
-		} else if (ManagerAll.clicklevel == 11 && i < 10) {
+		} else if (ManagerAll.clicklevel == 11 && spawnCount < 10) {
 			if (b == 0) {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -146,9 +147,9 @@ public class SpawmDich : MonoBehaviour
 			} else {
 				Instantiate (Enimy [4], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 12
-		} else if (ManagerAll.clicklevel == 12 && i < 12) {
+		} else if (ManagerAll.clicklevel == 12 && spawnCount < 12) {
 			if (b == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -156,31 +157,31 @@ public class SpawmDich : MonoBehaviour
 			} else {
 				Instantiate (Enimy [4], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 13
-		} else if (ManagerAll.clicklevel == 13 && i < 14) {
+		} else if (ManagerAll.clicklevel == 13 && spawnCount < 14) {
 			// a is 0 or 1, so both branches cover every case.
 			if (a == 0) {
 				Instantiate (Enimy [4], gameObject.transform.position, Quaternion.identity);
 			} else if (a == 1) {
 				Instantiate (Enimy [1], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 14
-		} else if (ManagerAll.clicklevel == 14 && i < 15) {
+		} else if (ManagerAll.clicklevel == 14 && spawnCount < 15) {
 			if (a == 0) {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			} else {
 				Instantiate (Enimy [4], gameObject.transform.position, Quaternion.identity);
 
 			}
-			i++;
+			spawnCount++;
 			//le vel 15
-		} else if (ManagerAll.clicklevel == 15 && i < 15) {
+		} else if (ManagerAll.clicklevel == 15 && spawnCount < 15) {
 			Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
-			i++;
+			spawnCount++;
 			//Level 16
-		} else if (ManagerAll.clicklevel == 16 && i < 16) {
+		} else if (ManagerAll.clicklevel == 16 && spawnCount < 16) {
 			if (c == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (c == 1) {
@@ -190,9 +191,9 @@ public class SpawmDich : MonoBehaviour
 			} else if (c == 3) {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 17
-		} else if (ManagerAll.clicklevel == 17 && i < 17) {
+		} else if (ManagerAll.clicklevel == 17 && spawnCount < 17) {
 			if (c == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (c == 1) {
@@ -202,9 +203,9 @@ public class SpawmDich : MonoBehaviour
 			} else if (c == 3) {
 				Instantiate (Enimy [4], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//level 18
-		} else if (ManagerAll.clicklevel == 18 && i < 18) {
+		} else if (ManagerAll.clicklevel == 18 && spawnCount < 18) {
 			if (c == 0) {
 				Instantiate (Enimy [4], gameObject.transform.position, Quaternion.identity);
 			} else if (c == 1) {
@@ -214,49 +215,49 @@ public class SpawmDich : MonoBehaviour
 			} else if (c == 3) {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 19
-		} else if (ManagerAll.clicklevel == 19 && i < 19) {
+		} else if (ManagerAll.clicklevel == 19 && spawnCount < 19) {
 			if (a == 0) {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			} else if (a == 1) {
 				Instantiate (Enimy [1], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 20
-		} else if (ManagerAll.clicklevel == 20 && i < 20) {
+		} else if (ManagerAll.clicklevel == 20 && spawnCount < 20) {
 			if (a == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (a == 1) {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 21
-		} else if (ManagerAll.clicklevel == 21 && i < 21) {
+		} else if (ManagerAll.clicklevel == 21 && spawnCount < 21) {
 			if (a == 0) {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			} else if (a == 1) {
 				Instantiate (Enimy [1], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 22, 23
-		} else if ((ManagerAll.clicklevel == 22 || ManagerAll.clicklevel == 23) && i < 23) {
+		} else if ((ManagerAll.clicklevel == 22 || ManagerAll.clicklevel == 23) && spawnCount < 23) {
 			if (a == 0) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			} else if (a == 1) {
 				Instantiate (Enimy [4], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 24
-		} else if (ManagerAll.clicklevel == 24 && i < 24) {
+		} else if (ManagerAll.clicklevel == 24 && spawnCount < 24) {
 			if (a == 0) {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			} else if (a == 1) {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//level 25
-		} else if (ManagerAll.clicklevel == 25 && i < 25) {
+		} else if (ManagerAll.clicklevel == 25 && spawnCount < 25) {
 			if (b == 0) {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -264,9 +265,9 @@ public class SpawmDich : MonoBehaviour
 			} else if (b == 2) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 26
-		} else if (ManagerAll.clicklevel == 26 && i < 26) {
+		} else if (ManagerAll.clicklevel == 26 && spawnCount < 26) {
 			if (b == 0) {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -274,9 +275,9 @@ public class SpawmDich : MonoBehaviour
 			} else if (b == 2) {
 				Instantiate (Enimy [4], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 27
-		} else if (ManagerAll.clicklevel == 27 && i < 27) {
+		} else if (ManagerAll.clicklevel == 27 && spawnCount < 27) {
 			if (b == 0) {
 				Instantiate (Enimy [4], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -284,9 +285,9 @@ public class SpawmDich : MonoBehaviour
 			} else if (b == 2) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 28
-		} else if (ManagerAll.clicklevel == 28 && i < 28) {
+		} else if (ManagerAll.clicklevel == 28 && spawnCount < 28) {
 			if (b == 0) {
 				Instantiate (Enimy [2], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -294,9 +295,9 @@ public class SpawmDich : MonoBehaviour
 			} else if (b == 2) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 29
-		} else if (ManagerAll.clicklevel == 29 && i < 29) {
+		} else if (ManagerAll.clicklevel == 29 && spawnCount < 29) {
 			if (b == 0) {
 				Instantiate (Enimy [3], gameObject.transform.position, Quaternion.identity);
 			} else if (b == 1) {
@@ -304,11 +305,11 @@ public class SpawmDich : MonoBehaviour
 			} else if (b == 2) {
 				Instantiate (Enimy [0], gameObject.transform.position, Quaternion.identity);
 			}
-			i++;
+			spawnCount++;
 			//le vel 30
-		} else if (ManagerAll.clicklevel == 30 && i < 30) {
+		} else if (ManagerAll.clicklevel == 30 && spawnCount < 30) {
 			Instantiate (Enimy [1], gameObject.transform.position, Quaternion.identity);
-			i++;
+			spawnCount++;
 
 		}
 

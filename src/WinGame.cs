@@ -143,7 +143,7 @@ public class WinGame : MonoBehaviour
 		// The spawner is disabled before the counters reset so no spawn runs with stale values.
 		SpawmEnimy.SetActive (false);
 		// Static spawner state must be zeroed here, since it outlives the spawner object.
-		SpawmDich.i = 0;
+		SpawmDich.spawnCount = 0;
 		SpawmDich.c = 0;
 		SpawmDich.b = 0;
 		SpawmDich.a = 0;

@@ -42,9 +42,9 @@ public class LevelTests
 	{
 		Level(21, "Level=21\n");
 		Assert.Equal(1, Enemies());
-		SpawmDich.i = 20;
+		SpawmDich.spawnCount = 20;
 		Wait(4);
-		Assert.Equal(21, SpawmDich.i);
+		Assert.Equal(21, SpawmDich.spawnCount);
 		Assert.Equal(2, Enemies());
 		Wait(4);
 		Assert.Equal(2, Enemies());
@@ -54,9 +54,9 @@ public class LevelTests
 	public void Level_22_spawns_the_23_enemies_its_win_counts()
 	{
 		Level(22, "Level=22\n");
-		SpawmDich.i = 21;
+		SpawmDich.spawnCount = 21;
 		Wait(4);
-		Assert.Equal(22, SpawmDich.i);
+		Assert.Equal(22, SpawmDich.spawnCount);
 		Assert.True(WinsAt(23));
 		Assert.Equal(23, ManagerAll.NumberLevel);
 	}

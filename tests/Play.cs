@@ -19,7 +19,7 @@ static class Play
 		ManagerAll.NumberAttack = 120; ManagerAll.NumberDefense = 135; ManagerAll.NumberCoin = 250;
 		ManagerAll.NumberLevel = 1; ManagerAll.NumberHp = 5; ManagerAll.NumberDeadly = 0;
 		ManagerAll.clicklevel = 0; ManagerAll.CheckShowShop = 0; MenuGameControll.checkMenu = false;
-		SpawmDich.i = SpawmDich.a = SpawmDich.b = SpawmDich.c = SpawmDich.number = 0;
+		SpawmDich.spawnCount = SpawmDich.a = SpawmDich.b = SpawmDich.c = SpawmDich.number = 0;
 		SoundGame.checkSoundGame = true; SoundMain.checkSoundMain = true;
 		Time.timeScale = 1;
 		Random.InitState(7);
