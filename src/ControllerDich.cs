@@ -60,10 +60,10 @@ public class ControllerDich : MonoBehaviour
         }
         // Editor debug line from the hero to this enemy.
         Debug.DrawLine(Player.playController.vt3, gameObject.transform.position, Color.yellow);
-        float a = Vector2.Distance(Player.playController.vt3, gameObject.transform.position);
+        float distance = Vector2.Distance(Player.playController.vt3, gameObject.transform.position);
         // Stops when idle (rd 0 or 3) or when already within 1.8 units of a grounded hero;
         // otherwise chases at 2 units per second.
-        if (rd == 0 || rd == 3 || (rd != 0 && rd != 3 && a < 1.8f && Player.playController.ground == true))
+        if (rd == 0 || rd == 3 || (rd != 0 && rd != 3 && distance < 1.8f && Player.playController.ground == true))
         {
             SpeedMoveDich = 0f;
         }
@@ -81,7 +81,7 @@ public class ControllerDich : MonoBehaviour
                     // Rotation 0 with checkRotation false, or 190 with checkRotation true, is the
                     // facing used here; then the enemy's attack child turns off while the hero
                     // guards within 3 units.
-                    if (Player.playController.transform.localRotation == Quaternion.Euler(0, 0, 0) && checkRotation == false && a <= 3 && Player.playController.checkPhongThu == true || Player.playController.transform.localRotation == Quaternion.Euler(0, 190, 0) && checkRotation == true && a <= 3 && Player.playController.checkPhongThu == true)
+                    if (Player.playController.transform.localRotation == Quaternion.Euler(0, 0, 0) && checkRotation == false && distance <= 3 && Player.playController.checkPhongThu == true || Player.playController.transform.localRotation == Quaternion.Euler(0, 190, 0) && checkRotation == true && distance <= 3 && Player.playController.checkPhongThu == true)
                     {
                         AttackChil.SetActive(false);
                     }
@@ -134,7 +134,7 @@ public class ControllerDich : MonoBehaviour
                 switch (gameObject.tag)
                 {
                     case "Dog":
-                        if (a <= 2.5f && Player.playController.ground == true && rd != 0 && rd != 3)
+                        if (distance <= 2.5f && Player.playController.ground == true && rd != 0 && rd != 3)
                         {
                             myanimator.SetInteger("state", 1);
                         }
@@ -144,7 +144,7 @@ public class ControllerDich : MonoBehaviour
                         }
                         break;
                     case "Ninja":
-                        if (a <= 6f && Player.playController.ground == true && rd != 0 && rd != 3)
+                        if (distance <= 6f && Player.playController.ground == true && rd != 0 && rd != 3)
                         {
                             AttackChil.SetActive(true);
                         }
@@ -162,11 +162,11 @@ public class ControllerDich : MonoBehaviour
                         {
                             myanimator.SetInteger("state", 0);
                         }
-                        else if (rd != 0 && rd != 3 && a >= 1.8f && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
+                        else if (rd != 0 && rd != 3 && distance >= 1.8f && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
                         {
                             myanimator.SetInteger("state", 1);
                         }
-                        else if (rd != 0 && rd != 3 && a <= 1.8f && Player.playController.ground == true && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
+                        else if (rd != 0 && rd != 3 && distance <= 1.8f && Player.playController.ground == true && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
                         {
                             myanimator.SetInteger("state", 2);
                         }
@@ -174,7 +174,7 @@ public class ControllerDich : MonoBehaviour
                         {
                             myanimator.SetInteger("state", 3);
                         }
-                        else if (a <= 1.8f && checkBidanh == false && dam == 2)
+                        else if (distance <= 1.8f && checkBidanh == false && dam == 2)
                         {
                             myanimator.SetInteger("state", 4);
                         }
@@ -197,11 +197,11 @@ public class ControllerDich : MonoBehaviour
                                 myanimator.SetInteger("state", 7);
                             }
                         }
-                        else if (rd != 0 && rd != 3 && a >= 1.8f && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
+                        else if (rd != 0 && rd != 3 && distance >= 1.8f && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
                         {
                             myanimator.SetInteger("state", 1);
                         }
-                        else if (rd != 0 && rd != 3 && a <= 1.8f && Player.playController.ground == true && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
+                        else if (rd != 0 && rd != 3 && distance <= 1.8f && Player.playController.ground == true && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
                         {
                             myanimator.SetInteger("state", 2);
                         }
@@ -221,7 +221,7 @@ public class ControllerDich : MonoBehaviour
 
 
                         }
-                        else if (a <= 1.8f && checkBidanh == false && dam == 2)
+                        else if (distance <= 1.8f && checkBidanh == false && dam == 2)
                         {
                             myanimator.SetInteger("state", 4);
                         }
@@ -235,16 +235,16 @@ public class ControllerDich : MonoBehaviour
                         {
                             myanimator.SetInteger("state", 0);
                         }
-                        else if (rd != 0 && rd != 3 && a >= 2f && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
+                        else if (rd != 0 && rd != 3 && distance >= 2f && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
                         {
                             myanimator.SetInteger("state", 1);
                         }
-                        else if (rd != 0 && rd != 3 && a <= 2f && Player.playController.ground == true && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
+                        else if (rd != 0 && rd != 3 && distance <= 2f && Player.playController.ground == true && checkSkillDanChoi < 3 && checkBidanh == true && bigattack <= 2)
                         {
                             myanimator.SetInteger("state", 2);
                         }
 
-                        else if (a <= 2f && checkBidanh == false && dam == 2)
+                        else if (distance <= 2f && checkBidanh == false && dam == 2)
                         {
                             myanimator.SetInteger("state", 4);
                         }
@@ -263,14 +263,14 @@ public class ControllerDich : MonoBehaviour
                     vec3 = new Vector3(Player.playController.ChildrenObj.transform.position.x + 2f, gameObject.transform.position.y, gameObject.transform.position.z);
                     // The fill threshold treats tiny float remainders after repeated subtraction
                     // as dead.
-                    if (a >= 2.1f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
+                    if (distance >= 2.1f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
                     {
                         transform.position = Vector3.MoveTowards(transform.position, vec3, SpeedMoveDich * Time.deltaTime);
                     }
                     break;
                 case "DanChoi":
                     vec3 = new Vector3(Player.playController.ChildrenObj.transform.position.x + 1.5f, gameObject.transform.position.y, gameObject.transform.position.z);
-                    if (a >= 1.5f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
+                    if (distance >= 1.5f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
                     {
                         transform.position = Vector3.MoveTowards(transform.position, vec3, SpeedMoveDich * Time.deltaTime);
                     }
@@ -278,21 +278,21 @@ public class ControllerDich : MonoBehaviour
                     break;
                 case "Do Vat":
                     vec3 = new Vector3(Player.playController.ChildrenObj.transform.position.x + 1.5f, gameObject.transform.position.y, gameObject.transform.position.z);
-                    if (a >= 1.5f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
+                    if (distance >= 1.5f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
                     {
                         transform.position = Vector3.MoveTowards(transform.position, vec3, SpeedMoveDich * Time.deltaTime);
                     }
                     break;
                 case "Nv Nghien":
                     vec3 = new Vector3(Player.playController.ChildrenObj.transform.position.x + 1.5f, gameObject.transform.position.y, gameObject.transform.position.z);
-                    if (a >= 2f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
+                    if (distance >= 2f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
                     {
                         transform.position = Vector3.MoveTowards(transform.position, vec3, SpeedMoveDich * Time.deltaTime);
                     }
                     break;
                 case "Ninja":
                     vec3 = new Vector3(Player.playController.ChildrenObj.transform.position.x + 1.5f, gameObject.transform.position.y, gameObject.transform.position.z);
-                    if (a >= 6f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
+                    if (distance >= 6f && rd != 0 && rd != 3 && Hp.fillAmount > 0.0000001f)
                     {
                         transform.position = Vector3.MoveTowards(transform.position, vec3, SpeedMoveDich * Time.deltaTime);
                     }
