@@ -31,7 +31,7 @@ public class ButtonEvent : MonoBehaviour
     /// Move lock, where 0 means free. da, dam and PhongThu set it, and only their coroutines clear
     /// it, so jumping and other moves wait until the current one ends.
     /// </summary>
-    int j;
+    int moveLock;
 
 
     private void Awake()
@@ -89,7 +89,7 @@ public class ButtonEvent : MonoBehaviour
     public void MoveUp()
     {
         // The jump sound plays only from the ground, but the press is recorded either way.
-        if (Time.timeScale == 1 && hpplayer.fillAmount > 0 && j == 0)
+        if (Time.timeScale == 1 && hpplayer.fillAmount > 0 && moveLock == 0)
         {
             MovePlayerUp = true;
             CheckMove = true;
@@ -109,7 +109,7 @@ public class ButtonEvent : MonoBehaviour
             MovePlayerUp = false;
             // CheckMove stays true while a side button is still held, since MoveLeft and MoveRight
             // set checkNhay, and while a lock's move plays.
-            if (!Player.playController.checkNhay && j == 0)
+            if (!Player.playController.checkNhay && moveLock == 0)
             {
                 CheckMove = false;
             }
@@ -123,14 +123,14 @@ public class ButtonEvent : MonoBehaviour
     {
         if (Time.timeScale == 1 && hpplayer.fillAmount > 0)
         {
-            if (Player.playController.ground && Player.playController.myaimation.AnimationName != "da2" && j == 0 || Player.playController.ground && Player.playController.myaimation.AnimationName != "da" && j == 0)
+            if (Player.playController.ground && Player.playController.myaimation.AnimationName != "da2" && moveLock == 0 || Player.playController.ground && Player.playController.myaimation.AnimationName != "da" && moveLock == 0)
             {
                 checkSpeedPlayer = true;
                 CheckMove = true;
                 // daAttack cycles 1, 2, 3. Presses one and two play da2 with a 0.2 s lock. The
                 // third plays da with a 0.5 s lock and resets the count to 0.
                 daAttack += 1;
-                j += 1;
+                moveLock += 1;
                 SoundGame.soundGame.PlaySoundDa();                
                 // Speed 0 pins the player for the move; the ending coroutine restores 5.
                 Player.playController.speed = 0;
@@ -177,7 +177,7 @@ public class ButtonEvent : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         Player.playController.speed = 5;
         Player.playController.myaimation.AnimationName = "dungim";
-        j = 0;
+        moveLock = 0;
         // checkskilldam counts dam hits; it is cleared when a move ends with the count at 3 or
         // more.
         if (checkskilldam >= 3)
@@ -194,7 +194,7 @@ public class ButtonEvent : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         Player.playController.speed = 5;
         Player.playController.myaimation.AnimationName = "dungim";
-        j = 0;
+        moveLock = 0;
         if (checkskilldam >= 3)
         {
             checkskilldam = 0;
@@ -209,7 +209,7 @@ public class ButtonEvent : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         Player.playController.speed = 5;
         Player.playController.myaimation.AnimationName = "dungim";
-        j = 0;
+        moveLock = 0;
         checkSpeedPlayer = false;
         // The block state lasts exactly as long as the 0.5 s lock.
         Player.playController.checkPhongThu = false;
@@ -219,9 +219,9 @@ public class ButtonEvent : MonoBehaviour
     {
         if (Time.timeScale == 1 && hpplayer.fillAmount > 0)
         {
-            if (Player.playController.ground && Player.playController.myaimation.AnimationName != "dam" && j == 0)
+            if (Player.playController.ground && Player.playController.myaimation.AnimationName != "dam" && moveLock == 0)
             {
-                j += 1;
+                moveLock += 1;
                 checkskilldam += 1;
                 SoundGame.soundGame.PlaySoundDam();
                 checkSpeedPlayer = true;
@@ -255,9 +255,9 @@ public class ButtonEvent : MonoBehaviour
     {
         if (Time.timeScale == 1 && hpplayer.fillAmount > 0)
         {
-            if (Player.playController.ground && Player.playController.myaimation.AnimationName != "phongthu" && j == 0)
+            if (Player.playController.ground && Player.playController.myaimation.AnimationName != "phongthu" && moveLock == 0)
             {
-                j += 1;
+                moveLock += 1;
                 SoundGame.soundGame.PlaySoundPhongThu();
                 Player.playController.checkPhongThu = true;
                 checkSpeedPlayer = true;
