@@ -7,18 +7,18 @@ using UnityEngine.SceneManagement;
 public class DamgeNinja : MonoBehaviour
 {
     public GameObject[] Damge;
-    int i;
+    int roll;
     void OnEnable()
     {
         Invoke("SpawmSkill", 0f);
-        // Both are invoked with zero delay, so i here is the previous roll (0 on the first
+        // Both are invoked with zero delay, so roll here is the previous roll (0 on the first
         // enable); the new roll applies next time.
         Invoke("Rd", 0f);
     }
     void SpawmSkill()
     {
-        // With i in 0..2, the first prefab is chosen two times in three.
-        if (i != 0)
+        // With roll in 0..2, the first prefab is chosen two times in three.
+        if (roll != 0)
         {
             Instantiate(Damge[0], transform.position, Quaternion.identity);
 
@@ -31,6 +31,6 @@ public class DamgeNinja : MonoBehaviour
     }
     void Rd()
     {
-        i = Random.Range(0, 3);
+        roll = Random.Range(0, 3);
     }
 }
