@@ -404,7 +404,7 @@ public class Player : MonoBehaviour {
 					myaimation.timeScale = 1f;
 				}
 				// The idle animation plays only with no move input, on the ground, and checkNhay
-				// false. checkNhay is set true only on death.
+				// false. checkNhay is set true while a side button is held and on death.
 				if (ButtonEvent.btn.CheckMove==false&&ground==true&&checkNhay==false) 
 				{
 					myaimation.AnimationName = "dungim";
