@@ -234,9 +234,7 @@ public class JobTests
 	public void Winning_shows_the_win_panel_and_unlocks_the_next_level()
 	{
 		Level(1);
-		Hero.CheckLevel = 5;
-		Wait(0.04f);
-		Assert.True(Shown("GameWin"));
+		Assert.True(WinsAt(5));
 		Assert.Equal("game win", Clip);
 		Assert.Equal(2, ManagerAll.NumberLevel);
 		Assert.False(Shown("SpawmDich"));
@@ -365,8 +363,7 @@ public class JobTests
 		Assert.True(SoundMain.soundMain.audioMain.mute);
 		var phi = Spawn(Obj("Ninja").GetComponent<ControllerDich>().AttackChil.GetComponent<DamgeNinja>().Damge[0], 5);
 		Assert.True(phi.GetComponent<AudioSource>().mute);
-		Hero.CheckLevel = 5;
-		Wait(0.04f);
+		Assert.True(WinsAt(5));
 		Run("Manager.WinContinue");
 		Assert.False(SoundMain.checkSoundMain);
 	}

@@ -8,14 +8,6 @@ public class LevelTests
 {
 	static int Enemies() => Engine.Objects.Count(g => g.GetComponent<ControllerDich>() != null && g.activeSelf);
 
-	/// <summary>The kill count reaches n: does the next frame show the win?</summary>
-	static bool WinsAt(int kills)
-	{
-		Hero.CheckLevel = kills;
-		Wait(0.04f);
-		return Shown("GameWin");
-	}
-
 	[Fact]
 	public void Win_needs_the_kill_target_and_on_boss_levels_the_boss()
 	{

@@ -43,6 +43,13 @@ static class Play
 	public static bool Shown(string name) => Obj(name).activeInHierarchy;
 	public static ManagerAll M => ManagerAll.manager;
 	public static Player Hero => Player.playController;
+	/// <summary>The kill count reaches n: does the next frame show the win?</summary>
+	public static bool WinsAt(int kills)
+	{
+		Hero.CheckLevel = kills;
+		Wait(0.04f);
+		return Shown("GameWin");
+	}
 	public static float Hp { get => M.HpPlayer.fillAmount; set => M.HpPlayer.fillAmount = value; }
 	public static string Clip => SoundGame.soundGame.GetComponent<AudioSource>().clip?.name;
 
